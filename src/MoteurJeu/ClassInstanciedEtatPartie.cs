@@ -1,0 +1,43 @@
+using System.Xml.Serialization;
+
+namespace TalroVia.MoteurJeu
+{
+    /// <summary>
+    /// Instance wrapper so XmlSerializer, which needs instance members, can reach ClassEtatPartie's
+    /// static state; reading or writing a property goes straight through to the static field.
+    /// </summary>
+    public class ClassInstanciedEtatPartie
+    {
+        /// <summary>
+        /// XmlSerializer handles only public members, so these private properties are not
+        /// serialized.
+        /// </summary>
+        [XmlElement]
+        private int indexJoueurCourant
+        {
+            get { return ClassEtatPartie.indexJoueurCourant; }
+            set { ClassEtatPartie.indexJoueurCourant = value; }
+        }
+
+        [XmlElement]
+        private int phase
+        {
+            get { return ClassEtatPartie.phase; }
+            set { ClassEtatPartie.phase = value; }
+        }
+
+        [XmlElement]
+        private int renforts
+        {
+            get { return ClassEtatPartie.renforts; }
+            set { ClassEtatPartie.renforts = value; }
+        }
+
+        [XmlElement]
+        private bool modeMissions
+        {
+            get { return ClassEtatPartie.modeMissions; }
+            set { ClassEtatPartie.modeMissions = value; }
+        }        
+    }
+}
