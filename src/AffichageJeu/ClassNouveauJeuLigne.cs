@@ -35,7 +35,7 @@ namespace TalroVia.AffichageJeu
         private ClassBouton Type;
 
         public ClassNouveauJeuLigne(int i) {
-            backcolor = Color.TransparentWhite;
+            backcolor = Color.Transparent;
             index = i;
             this.Visible = false;
         }

@@ -33,13 +33,27 @@ namespace TalroVia.AffichageJeu
             listeBoutons.Remove(b);
         }
 
+        /// <summary>
+        /// 1x1 white texture, drawn stretched and tinted to fill a zone's rectangle.
+        /// </summary>
+        static Texture2D pixel;
+        static Texture2D pixelBlanc(GraphicsDevice device)
+        {
+            if (pixel == null)
+            {
+                pixel = new Texture2D(device, 1, 1);
+                pixel.SetData(new Color[] { Color.White });
+            }
+            return pixel;
+        }
+
         internal virtual void Draw(SpriteBatch spriteBatch)
         {
             spriteBatch.Begin();
-            // TransparentWhite means no background, so nothing is cleared and whatever lies below
+            // Transparent means no background, so nothing is filled and whatever lies below
             // stays visible.
-            if (backcolor != Color.TransparentWhite)
-                spriteBatch.GraphicsDevice.Clear(ClearOptions.Target, backcolor, 0, 0, new Rectangle[] { new Rectangle((int)position.X, (int)position.Y, width, height) });
+            if (backcolor != Color.Transparent)
+                spriteBatch.Draw(pixelBlanc(spriteBatch.GraphicsDevice), new Rectangle((int)position.X, (int)position.Y, width, height), backcolor);
             spriteBatch.End();
             foreach(ClassBouton b in listeBoutons)
                 b.Draw(spriteBatch);

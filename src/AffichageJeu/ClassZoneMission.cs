@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 
 using TalroVia.DonneesPlateau;
-using TalroVia.Missions;
 using TalroVia.MoteurJeu;
 
 namespace TalroVia.AffichageJeu
@@ -21,7 +20,7 @@ namespace TalroVia.AffichageJeu
             position = new Vector2(100, -15);//position sur la fenetre de jeu
             height = 50;//hauteur
             width = 600;//largeur
-            backcolor = Color.TransparentWhite;
+            backcolor = Color.Transparent;
         }
 
         internal override void Draw(SpriteBatch spriteBatch)

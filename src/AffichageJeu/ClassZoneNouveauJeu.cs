@@ -31,7 +31,7 @@ namespace TalroVia.AffichageJeu
             position = new Vector2(150, 110);
             height = 300;
             width = 500;
-            backcolor = Color.TransparentWhite;
+            backcolor = Color.Transparent;
             Visible = false;
         }
 

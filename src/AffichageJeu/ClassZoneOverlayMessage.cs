@@ -35,7 +35,7 @@ namespace TalroVia.AffichageJeu
             this.height = 100;
             this.width = 600;
             this.position = new Vector2(100, 460);
-            this.backcolor = Color.TransparentBlack;
+            this.backcolor = Color.Transparent;
             printColor.A = 0;
         }
 

@@ -28,7 +28,7 @@ namespace TalroVia.DonneesPlateau
             set
             {
                 System.Drawing.Color col = System.Drawing.Color.FromName(value);
-                cCouleur = new Microsoft.Xna.Framework.Graphics.Color(col.R, col.G, col.B, col.A);
+                cCouleur = new Microsoft.Xna.Framework.Color(col.R, col.G, col.B, col.A);
             }
         }
 
@@ -48,7 +48,7 @@ namespace TalroVia.DonneesPlateau
         public static List<ClassJoueur> listeJoueurs = new List<ClassJoueur>();
 
         [XmlIgnore]
-        public Microsoft.Xna.Framework.Graphics.Color cCouleur;//couleur de la faction
+        public Microsoft.Xna.Framework.Color cCouleur;//couleur de la faction
 
         [XmlIgnore]
         public int nbTerritoires = 0;
@@ -101,7 +101,7 @@ namespace TalroVia.DonneesPlateau
             {
                 bool acceptable = true;
                 System.Drawing.Color col = System.Drawing.Color.FromName(colorBis);
-                Microsoft.Xna.Framework.Graphics.Color cCol = new Microsoft.Xna.Framework.Graphics.Color(col.R, col.G, col.B, col.A);
+                Microsoft.Xna.Framework.Color cCol = new Microsoft.Xna.Framework.Color(col.R, col.G, col.B, col.A);
                 foreach (ClassJoueur j in listeJoueurs)
                 {
                     // Compares the converted XNA colours, so an existing player matches whether

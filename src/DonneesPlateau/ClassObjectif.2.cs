@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 namespace TalroVia.DonneesPlateau
 {
     [XmlType]
-    public class ClassObjectif
+    public partial class ClassObjectif
     {
         [XmlAttribute]
         public string texte;

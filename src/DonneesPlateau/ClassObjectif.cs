@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace TalroVia.DonneesPlateau
 {
-    public class ClassObjectif
+    public partial class ClassObjectif
     {
         [XmlElement] public ClassTerritoire t1;
         [XmlElement] public ClassTerritoire t2;

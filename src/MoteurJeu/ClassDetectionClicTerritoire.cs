@@ -289,7 +289,7 @@ namespace TalroVia.MoteurJeu
                              tByte[3] = col.A;
                              var tUint = new uint[1];
                              tUint[0] = BitConverter.ToUInt32(tByte, 0);
-                             t2dMap.SetData(0, new Rectangle(iX, iY, 1, 1), tUint, 0, 1, SetDataOptions.None);
+                             t2dMap.SetData(0, new Rectangle(iX, iY, 1, 1), tUint, 0, 1);
                          }
                      }
                 }
@@ -322,7 +322,7 @@ namespace TalroVia.MoteurJeu
                         tu[0] = 0;
                     }
 
-                    t2d.SetData(0, new Rectangle(iX, iY, 1, 1), tu, 0, 1, SetDataOptions.None);
+                    t2d.SetData(0, new Rectangle(iX, iY, 1, 1), tu, 0, 1);
                 }
             }
 

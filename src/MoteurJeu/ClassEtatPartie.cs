@@ -3,7 +3,6 @@ using TalroVia.DonneesPlateau;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using System.Xml.Serialization;
 namespace TalroVia.MoteurJeu
 {
@@ -31,6 +30,17 @@ namespace TalroVia.MoteurJeu
         /// </summary>
 
         public static int renforts;
+        /// <summary>
+        /// Les numéros de phase ci-dessus, nommés pour le moteur IA ; COMBAT_DE_RUE est le
+        /// placement initial.
+        /// </summary>
+        public static class PHASES
+        {
+            public const int RENFORTS = 0;
+            public const int ATTAQUE = 1;
+            public const int MANOEUVRES = 2;
+            public const int COMBAT_DE_RUE = 3;
+        }
         /// <summary>
         /// When true, victoireDefaite checks the current player's mission instead of the
         /// 42-territory conquest.

@@ -14,7 +14,7 @@ namespace TalroVia.MoteurJeu
             // File dialogs need a single-threaded apartment, so each one runs on its own STA
             // thread instead of the game loop thread.
             t = new Thread(new ThreadStart(sauver));
-            t.SetApartmentState(ApartmentState.STA);
+            t.TrySetApartmentState(ApartmentState.STA);
             t.Start();
         }
 
@@ -49,7 +49,7 @@ namespace TalroVia.MoteurJeu
         public static void chargerPartie()
         {
             t = new Thread(new ThreadStart(charger));
-            t.SetApartmentState(ApartmentState.STA);
+            t.TrySetApartmentState(ApartmentState.STA);
             t.Start();
         }
 

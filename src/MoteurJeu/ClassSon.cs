@@ -41,7 +41,7 @@ namespace TalroVia.MoteurJeu
 
         public static void playclick()
         {
-            Click.Play(SoundsVolume);
+            Click.Play(SoundsVolume, 0, 0);
         }
 
         /// <summary>
