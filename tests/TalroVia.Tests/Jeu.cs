@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Microsoft.Xna.Framework.Input;
 using TalroVia;
+using TalroVia.DonneesPlateau;
 using TalroVia.MoteurJeu;
 using Xunit;
 
@@ -60,6 +62,60 @@ namespace TalroVia.Tests
                 ClassGestionSouris.gererBoutonGauche(ButtonState.Pressed, x, y);
                 ClassGestionSouris.gererBoutonGauche(ButtonState.Released, x, y);
             });
+        }
+
+        public void CliquerPays(ClassSousTerritoire st)
+        {
+            Cliquer((int)st.armeesDisplayPosition.X, (int)st.armeesDisplayPosition.Y + 60);
+        }
+
+        /// <summary>
+        /// Menu, Nouveau jeu, « - » jusqu'à 2 joueurs, « + » jusqu'au compte voulu, le type de
+        /// chaque ligne, puis Valider.
+        /// </summary>
+        public void NouvellePartie(params bool[] humains)
+        {
+            Cliquer(730, 520);
+            Cliquer(400, 135);
+            while (ClassJoueur.listeJoueurs.Count > 2)
+                Cliquer(600, 180);
+            while (ClassJoueur.listeJoueurs.Count < humains.Length)
+                Cliquer(600, 145);
+            for (int i = 0; i < humains.Length; i++)
+                if (ClassJoueur.listeJoueurs[i].estHumain != humains[i])
+                    Cliquer(510, 180 + 22 * i);
+            Cliquer(210, 374);
+        }
+
+        /// <summary>
+        /// Sélectionne un pays du joueur courant et y place tous ses renforts.
+        /// </summary>
+        public void PlacerTout()
+        {
+            CliquerPays(ClassDonneesGlobales.plateauCourant.listeSousTerritoires().First(st => st.Proprietaire == ClassEtatPartie.joueurCourant()));
+            Cliquer(340, 560);
+        }
+
+        public static void Armees(ClassSousTerritoire st, ClassJoueur j, int n)
+        {
+            st.Proprietaire = j;
+            st.Armee.Clear();
+            st.ajouterSoldat(n);
+        }
+
+        public static ClassSousTerritoire Pays(string nom)
+        {
+            return ClassDonneesGlobales.plateauCourant.rechercheSousTerritoireParNom(nom);
+        }
+
+        /// <summary>
+        /// Rend la main aux humains et attend la fin du fil du joueur machine.
+        /// </summary>
+        public static void FinirIA()
+        {
+            foreach (ClassJoueur j in ClassJoueur.listeJoueurs)
+                j.estHumain = true;
+            Assert.True(Attendre(() => ClassMoteurIA.threadmoteurIA == null || !ClassMoteurIA.threadmoteurIA.IsAlive, 120000));
         }
 
         /// <summary>

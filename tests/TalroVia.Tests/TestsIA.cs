@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using System.Linq;
+using TalroVia.DonneesPlateau;
+using TalroVia.MoteurJeu;
+using Xunit;
+
+namespace TalroVia.Tests
+{
+    [Collection("Jeu")]
+    public class TestsIA
+    {
+        readonly Jeu jeu;
+        public TestsIA(Jeu jeu) { this.jeu = jeu; }
+
+        static int ArmeesDe(ClassJoueur j)
+        {
+            return ClassDonneesGlobales.plateauCourant.listeSousTerritoires().Where(st => st.Proprietaire == j).Sum(st => st.nbArmees);
+        }
+
+        [Fact]
+        public void LeJoueurMachinePlaceAttaqueDeplaceEtPasseLaMain()
+        {
+            jeu.NouvellePartie(true, false);
+            ClassJoueur humain = ClassJoueur.listeJoueurs[0], machine = ClassJoueur.listeJoueurs[1];
+            jeu.PlacerTout();
+            Assert.True(Jeu.Attendre(() => ClassEtatPartie.phase == 0, 20000));
+            Assert.Equal(ClassEtatPartie.calculerRenforts(humain), ClassEtatPartie.renforts);
+            Assert.Equal(machine.nbTerritoires + 15, ArmeesDe(machine));
+
+            // La machine garde l'Océanie ; une seule cible faible, le Siam, borde l'Indonésie.
+            string[] oceanie = { "Indonésie", "Nouvelle-Guinée", "Australie occidentale", "Australie orientale" };
+            foreach (ClassSousTerritoire st in ClassDonneesGlobales.plateauCourant.listeSousTerritoires())
+                Jeu.Armees(st, oceanie.Contains(st.Nom) ? machine : humain, oceanie.Contains(st.Nom) ? 1 : 50);
+            Jeu.Armees(Jeu.Pays("Indonésie"), machine, 6);
+            Jeu.Armees(Jeu.Pays("Siam"), humain, 1);
+            jeu.PlacerTout();
+            jeu.Cliquer(775, 555);
+            jeu.Cliquer(775, 555);
+            Assert.Equal(1, ClassEtatPartie.indexJoueurCourant);
+
+            List<string> attaques = new List<string>();
+            int armeesAvantAttaque = -1, armeesAvantMouvement = -1;
+            Assert.True(Jeu.Attendre(() =>
+            {
+                ClassSousTerritoire a = ClassPhaseAttaque.sousTerritoireAttaquant, d = ClassPhaseAttaque.sousTerritoireDefenseur;
+                if (ClassEtatPartie.phase == 1 && armeesAvantAttaque < 0)
+                    armeesAvantAttaque = ArmeesDe(machine);
+                if (ClassEtatPartie.phase == 2 && armeesAvantMouvement < 0)
+                    armeesAvantMouvement = ArmeesDe(machine);
+                if (a != null && d != null && ClassEtatPartie.phase == 1 && !attaques.Contains(a.Nom + d.Nom))
+                {
+                    attaques.Add(a.Nom + d.Nom);
+                    Assert.Same(machine, a.Proprietaire);
+                    Assert.True(a.nbArmees > 1);
+                    Assert.NotSame(machine, d.Proprietaire);
+                    Assert.Contains(d, a.Voisins);
+                }
+                return ClassEtatPartie.indexJoueurCourant == 0;
+            }, 180000));
+            Assert.Equal(1 + 1 + 1 + 6 + 3, armeesAvantAttaque);
+            Assert.Equal(new List<string> { "IndonésieSiam" }, attaques);
+            Assert.Equal(armeesAvantMouvement, ArmeesDe(machine));
+            Assert.Equal(0, ClassEtatPartie.phase);
+            Assert.Equal(ClassEtatPartie.calculerRenforts(humain), ClassEtatPartie.renforts);
+            Jeu.FinirIA();
+        }
+
+        [Fact]
+        public void UnePartieDeDeuxMachinesAvanceSeule()
+        {
+            jeu.NouvellePartie(false, false);
+            Assert.True(Jeu.Attendre(() => ClassEtatPartie.phase == 3 && ClassEtatPartie.indexJoueurCourant == 1, 20000));
+            Assert.True(Jeu.Attendre(() => ClassEtatPartie.phase == 0 && ClassEtatPartie.indexJoueurCourant == 0, 20000));
+            Jeu.FinirIA();
+        }
+    }
+}
