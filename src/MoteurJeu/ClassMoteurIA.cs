@@ -26,14 +26,15 @@ namespace TalroVia.MoteurJeu
                     stListRegroupement = ClassIntelligenceArtificielle.meilleur_regroupement();
                     ClassIntelligenceArtificielle.eval_regroupement_pays(stListRegroupement);
 
-                    // If no territory in the group borders an enemy, renforts never drops, so this
-                    // loop never ends.
+                    // If no territory in the group borders an enemy, every territory of the group
+                    // takes troops, so that renforts drops and this loop ends.
+                    bool groupeInterieur = !stListRegroupement.Exists(st => st.Voisins.Exists(v => v.Proprietaire != ClassEtatPartie.joueurCourant()));
                     while (ClassEtatPartie.renforts != 0)
 
                         foreach (ClassSousTerritoire stl in stListRegroupement)
                         {
 
-                            bool paysNonami = false;
+                            bool paysNonami = groupeInterieur;
 
                             foreach (ClassSousTerritoire stv in stl.Voisins)
                             {
@@ -183,13 +184,14 @@ namespace TalroVia.MoteurJeu
                 case ClassEtatPartie.PHASES.COMBAT_DE_RUE:
                     stListRegroupement = ClassIntelligenceArtificielle.meilleur_regroupement();
                     ClassIntelligenceArtificielle.eval_regroupement_pays(stListRegroupement);
+                    groupeInterieur = !stListRegroupement.Exists(st => st.Voisins.Exists(v => v.Proprietaire != ClassEtatPartie.joueurCourant()));
 
                     while (ClassEtatPartie.renforts != 0)
 
                         foreach (ClassSousTerritoire stl in stListRegroupement)
                         {
 
-                            bool paysNonami = false;
+                            bool paysNonami = groupeInterieur;
 
                             foreach (ClassSousTerritoire stv in stl.Voisins)
                             {

@@ -66,6 +66,24 @@ namespace TalroVia.Tests
         }
 
         [Fact]
+        public void LeJoueurMachinePlaceSesRenfortsQuandSonGroupeNeBordeAucunEnnemi()
+        {
+            jeu.NouvellePartie(true, false);
+            ClassJoueur humain = ClassJoueur.listeJoueurs[0], machine = ClassJoueur.listeJoueurs[1];
+            jeu.PlacerTout();
+            Assert.True(Jeu.Attendre(() => ClassEtatPartie.phase == 0, 20000));
+            string[] siens = { "Vénézuela", "Brésil", "Pérou", "Argentine", "Afrique du Nord", "Amérique centrale" };
+            foreach (ClassSousTerritoire st in ClassDonneesGlobales.plateauCourant.listeSousTerritoires())
+                Jeu.Armees(st, siens.Contains(st.Nom) ? machine : humain, siens.Contains(st.Nom) ? 1 : 50);
+            jeu.PlacerTout();
+            jeu.Cliquer(775, 555);
+            jeu.Cliquer(775, 555);
+            Assert.True(Jeu.Attendre(() => ClassEtatPartie.indexJoueurCourant == 0, 30000));
+            Assert.Equal(6 + 5, ArmeesDe(machine));
+            Jeu.FinirIA();
+        }
+
+        [Fact]
         public void UnePartieDeDeuxMachinesAvanceSeule()
         {
             jeu.NouvellePartie(false, false);
