@@ -56,15 +56,16 @@ namespace TalroVia.AffichageJeu
         }
 
         /// <summary>
-        /// Shows one row per existing player; assumes there are at most eight players, since only
-        /// eight rows exist.
+        /// Shows one row per existing player and hides the others, since a load or a knock-out
+        /// changes the list; assumes there are at most eight players, since only eight rows exist.
         /// </summary>
         public void DessinerJoueurs()//fonction qui fait apparaitre la nouvelle ligne avec un joueur de plus
         {
-            for (int i = 0; i <= ClassJoueur.listeJoueurs.Count() - 1; i++)
+            for (int i = 0; i <= 7; i++)
             {
-                lignesNouveauJeu[i].Visible = true;
+                lignesNouveauJeu[i].Visible = i < ClassJoueur.listeJoueurs.Count();
             }
+            BoutonAjouterJoueur.Visible = ClassJoueur.listeJoueurs.Count() < 8;
         }        
 
         internal override void initialiser(ContentManager content)//permet de charger les photos dans les differentes variables
@@ -134,10 +135,9 @@ namespace TalroVia.AffichageJeu
         {
             if (ClassJoueur.listeJoueurs.Count < 8)//si il ya moins de 8 joueur
             {
-                // Creating the player is what adds it to the player list, so the count is read
-                // after construction and the row index is count minus one, for example the third
-                // player shows row 2.
-                ClassJoueur joueur = new ClassJoueur();
+                // The count is read after the new player is added to the player list, so the row
+                // index is count minus one, for example the third player shows row 2.
+                ClassJoueur.listeJoueurs.Add(new ClassJoueur());
                 ClassDonneesGlobales.zoneNouveauJeu.lignesNouveauJeu[ClassJoueur.listeJoueurs.Count - 1].Visible = true;//rend la ligne avec un joueur en plus visible
             }
             // Checked after adding so the plus button disappears as soon as the eighth player is

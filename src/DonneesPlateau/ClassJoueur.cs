@@ -22,11 +22,11 @@ namespace TalroVia.DonneesPlateau
         public string Couleur
         { 
             
-            // ToString yields the XNA colour's text form rather than the colour name, so a value
-            // written out this way does not read back through FromName.
-            get { return cCouleur.ToString(); }
+            // The name itself is kept and written out, so that it reads back through FromName.
+            get { return nomCouleur; }
             set
             {
+                nomCouleur = value;
                 System.Drawing.Color col = System.Drawing.Color.FromName(value);
                 cCouleur = new Microsoft.Xna.Framework.Color(col.R, col.G, col.B, col.A);
             }
@@ -52,17 +52,19 @@ namespace TalroVia.DonneesPlateau
 
         [XmlIgnore]
         public int nbTerritoires = 0;
+
+        private string nomCouleur;
                
         /// <summary>
-        /// Registers itself in listeJoueurs after picking a name and colour, so each new default
-        /// player gets the first name and colour not already taken.
+        /// Picks the first name and colour not already taken in listeJoueurs. It does not register
+        /// itself there: XmlSerializer builds players through this constructor too, so the caller
+        /// adds the new player to the list.
         /// </summary>
         public ClassJoueur()
         {
             this.Nom = attribuerNom();
             this.Couleur = attribuerCouleur();
             estHumain = true;
-            listeJoueurs.Add(this);
         }
 
         /// <summary>

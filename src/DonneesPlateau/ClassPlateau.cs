@@ -51,8 +51,10 @@ namespace TalroVia.DonneesPlateau
         public List<ClassTerritoire> ListeTerritoires = new List<ClassTerritoire>();
 
         //Propriété Voisinages
+        // An array, because XmlSerializer fills a list that a getter returns without calling the
+        // setter, and this getter builds a new list on each call.
         [XmlArray]
-        public List<ClassVoisinage> Voisinages
+        public ClassVoisinage[] Voisinages
         {
             // Builds each undirected link once: a pair is skipped if it was already added in the
             // opposite direction, so A-B and B-A give a single entry. Contains relies on how
@@ -81,16 +83,17 @@ namespace TalroVia.DonneesPlateau
                     }
                 }
                 // On retourne la liste des liens de voisinages
-                return laListeVoisinages;
+                return laListeVoisinages.ToArray();
             }
             // Rebuilds neighbour lists in both directions from each link, skipping neighbours
-            // already present so repeated links add no duplicates. Matching uses reference
-            // equality, so link members must be the same objects as the board's sub-territories.
+            // already present so repeated links add no duplicates. The link ends are taken from
+            // this board by name, since those of a board read back from XML are copies.
             set
             {
                 // On parcours les liens de voisinages
-                foreach (ClassVoisinage unVoisinage in value)
+                foreach (ClassVoisinage unLien in value)
                 {
+                    ClassVoisinage unVoisinage = new ClassVoisinage(rechercheSousTerritoireParNom(unLien.voisin1.Nom), rechercheSousTerritoireParNom(unLien.voisin2.Nom));
                     // On parcours tous les sous-territoires
                     foreach (ClassTerritoire unTerritoire in ListeTerritoires)
                     {
@@ -161,12 +164,34 @@ namespace TalroVia.DonneesPlateau
         public ClassPlateau chargementPlateau(String filename)
         {
 
-            XmlSerializer xmlUnSerialiser = new XmlSerializer(typeof(ClassPlateau));
             //je passe en param le chemin du fichier
             XmlTextReader reader = new XmlTextReader(filename);
             reader.XmlResolver = null;
-            ClassPlateau myObj = (ClassPlateau)xmlUnSerialiser.Deserialize(reader);
+            ClassPlateau myObj = chargementPlateau(reader);
             reader.Close();
+            return myObj;
+        }
+
+        /// <summary>
+        /// Reads a board where the reader stands. Each owner read back is a copy of its own, so it
+        /// is replaced by the player of the same name in ClassJoueur.listeJoueurs, if there is one;
+        /// the territory counts of those players are then the ones of the board read.
+        /// </summary>
+        public ClassPlateau chargementPlateau(XmlReader reader)
+        {
+            XmlSerializer xmlUnSerialiser = new XmlSerializer(typeof(ClassPlateau));
+            ClassPlateau myObj = (ClassPlateau)xmlUnSerialiser.Deserialize(reader);
+            foreach (ClassJoueur j in ClassJoueur.listeJoueurs)
+            {
+                j.nbTerritoires = 0;
+            }
+            foreach (ClassSousTerritoire st in myObj.listeSousTerritoires())
+            {
+                if (st.Proprietaire != null)
+                {
+                    st.Proprietaire = ClassJoueur.listeJoueurs.Find(j => j.Nom == st.Proprietaire.Nom) ?? st.Proprietaire;
+                }
+            }
             return myObj;
         }
 

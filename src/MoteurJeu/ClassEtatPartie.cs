@@ -141,6 +141,43 @@ namespace TalroVia.MoteurJeu
             }
         }
         /// <summary>
+        /// Puts a loaded game in play: the click handler and the context bar of the loaded phase,
+        /// as the phase changes set them, and the computer player's thread when it is his turn.
+        /// The handlers of the game that was running are taken off first.
+        /// </summary>
+        public static void reprendrePartie()
+        {
+            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent);
+            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent2);
+            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent3);
+            initialiserPhaseRenforts();
+            switch (phase)
+            {
+                case 1:
+                    ClassPhaseAttaque.initialisePhaseAttaque();
+                    ClassDonneesGlobales.zoneContextuelle = ClassDonneesGlobales.zoneSelectionAttaquant;
+                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent2);
+                    break;
+                case 2:
+                    ClassDonneesGlobales.zoneContextuelle = ClassDonneesGlobales.zoneDeplacement;
+                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent3);
+                    break;
+                case 4:
+                    break;
+                default:
+                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent);
+                    break;
+            }
+            partieEnCours = true;
+            ClassDonneesGlobales.zoneOverlayMessage.PopText("Tour du joueur " + (indexJoueurCourant + 1));
+            if (phase != 4 && !joueurCourant().estHumain)
+            {
+                ClassMoteurIA.threadmoteurIA = new System.Threading.Thread(ClassMoteurIA.JoueurMachine);
+                ClassMoteurIA.threadmoteurIA.Start();
+            }
+        }
+
+        /// <summary>
         /// Methode appelée par la zone d'action du jeu.
         /// Permet de passer a la phase suivante ou de passer au joueur suivant
         /// </summary>

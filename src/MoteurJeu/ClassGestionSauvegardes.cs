@@ -1,6 +1,10 @@
 using System.Windows.Forms;
 using System.Threading;
 using System.IO;
+using System.Collections.Generic;
+using System.Xml;
+using System.Xml.Serialization;
+using TalroVia.DonneesPlateau;
 
 namespace TalroVia.MoteurJeu
 {
@@ -33,14 +37,21 @@ namespace TalroVia.MoteurJeu
 
         /// <summary>
         /// Runs on the dialog thread once a file is accepted. The stream is kept in the static s,
-        /// and closing the writer also closes it.
+        /// and closing the writer also closes it. The file holds, as XML under one Partie element,
+        /// the players in turn order, the game state, then the board.
         /// </summary>
         static void sf_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
             SaveFileDialog sfd = ((SaveFileDialog)sender);
             s = sfd.OpenFile();
             StreamWriter sr = new StreamWriter(s);
-            sr.WriteLine("TEST");
+            XmlWriter xw = XmlWriter.Create(sr, new XmlWriterSettings() { Indent = true });
+            xw.WriteStartElement("Partie");
+            new XmlSerializer(typeof(List<ClassJoueur>)).Serialize(xw, ClassJoueur.listeJoueurs);
+            ClassEtatPartie.serializer.Serialize(xw, new ClassInstanciedEtatPartie());
+            new XmlSerializer(typeof(ClassPlateau)).Serialize(xw, ClassDonneesGlobales.plateauCourant);
+            xw.WriteEndElement();
+            xw.Close();
             sr.Close();
         }
 
@@ -66,14 +77,28 @@ namespace TalroVia.MoteurJeu
         }
 
         /// <summary>
-        /// Opens and immediately closes the chosen file; nothing is read from it.
+        /// Reads the parts in the order sf_FileOk writes them. The player list and the board are
+        /// replaced, not changed in place, since the game loop walks them on its own thread; the
+        /// loaded board takes the region overlays of the current one.
         /// </summary>
         static void of_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
             OpenFileDialog ofd = ((OpenFileDialog)sender);
             s = ofd.OpenFile();
             StreamReader sr = new StreamReader(s);
+            XmlReader xr = XmlReader.Create(sr);
+            xr.ReadStartElement("Partie");
+            List<ClassJoueur> joueurs = (List<ClassJoueur>)new XmlSerializer(typeof(List<ClassJoueur>)).Deserialize(xr);
+            ClassEtatPartie.serializer.Deserialize(xr);
+            ClassJoueur.listeJoueurs = joueurs;
+            ClassPlateau plateau = ClassDonneesGlobales.plateauCourant.chargementPlateau(xr);
+            foreach (ClassSousTerritoire st in plateau.listeSousTerritoires())
+            {
+                st.calque = ClassDonneesGlobales.plateauCourant.rechercheSousTerritoireParNom(st.Nom).calque;
+            }
+            ClassDonneesGlobales.plateauCourant = plateau;
             sr.Close();
+            ClassEtatPartie.reprendrePartie();
         }
     }
 }

@@ -9,32 +9,31 @@ namespace TalroVia.MoteurJeu
     public class ClassInstanciedEtatPartie
     {
         /// <summary>
-        /// XmlSerializer handles only public members, so these private properties are not
-        /// serialized.
+        /// XmlSerializer handles only public members, so these properties are public.
         /// </summary>
         [XmlElement]
-        private int indexJoueurCourant
+        public int indexJoueurCourant
         {
             get { return ClassEtatPartie.indexJoueurCourant; }
             set { ClassEtatPartie.indexJoueurCourant = value; }
         }
 
         [XmlElement]
-        private int phase
+        public int phase
         {
             get { return ClassEtatPartie.phase; }
             set { ClassEtatPartie.phase = value; }
         }
 
         [XmlElement]
-        private int renforts
+        public int renforts
         {
             get { return ClassEtatPartie.renforts; }
             set { ClassEtatPartie.renforts = value; }
         }
 
         [XmlElement]
-        private bool modeMissions
+        public bool modeMissions
         {
             get { return ClassEtatPartie.modeMissions; }
             set { ClassEtatPartie.modeMissions = value; }

@@ -617,8 +617,8 @@ namespace TalroVia.Plateaux
             p.ListeTerritoires.Add(asie);
             p.ListeTerritoires.Add(oceanie);
 
-            // The board keeps this same list object. It is not copied.
-            p.Voisinages = voisinages;
+            // The setter builds each country's neighbour list from these links.
+            p.Voisinages = voisinages.ToArray();
             
             return (p);
         }

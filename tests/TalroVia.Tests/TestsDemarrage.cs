@@ -17,7 +17,7 @@ namespace TalroVia.Tests
             ClassPlateau p = ClassDonneesGlobales.plateauCourant;
             Assert.Equal(6, p.ListeTerritoires.Count);
             Assert.Equal(42, p.listeSousTerritoires().Count);
-            Assert.Equal(82, p.Voisinages.Count);
+            Assert.Equal(82, p.Voisinages.Length);
         }
 
         [Fact]
