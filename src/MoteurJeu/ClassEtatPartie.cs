@@ -338,8 +338,7 @@ namespace TalroVia.MoteurJeu
         }
 
         /// <summary>
-        /// Returns null when the index is past the end of the list, which can happen after
-        /// victoireDefaite removes players.
+        /// Returns null when the index is past the end of the list.
         /// </summary>
         public static ClassJoueur joueurCourant()
         {
@@ -498,11 +497,14 @@ namespace TalroVia.MoteurJeu
             for (int i = 0; i < ClassJoueur.listeJoueurs.Count; )
             {
                 // i advances only when nothing is removed, because RemoveAt shifts the next player
-                // into slot i.
+                // into slot i. The turn stays with the current player, who moves down one slot
+                // when a player before him is removed.
                 if (ClassJoueur.listeJoueurs[i].nbTerritoires == 0)
                 {
                     ClassDonneesGlobales.zoneOverlayMessage.PopText(ClassJoueur.listeJoueurs[i].Nom + " a perdu");
                     ClassJoueur.listeJoueurs.RemoveAt(i);
+                    if (i < indexJoueurCourant)
+                        indexJoueurCourant--;
                 }
                 else
                 {
@@ -550,9 +552,14 @@ namespace TalroVia.MoteurJeu
 
         }
 
+        /// <summary>
+        /// Phase 4 has no click handler, so no more moves are made; a new game starts from the
+        /// popup menu as usual.
+        /// </summary>
         public static void terminerPartie(ClassJoueur vainqueur)
         {
-
+            phase = 4;
+            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent2);
         }
 
     }

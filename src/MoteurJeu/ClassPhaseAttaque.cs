@@ -272,7 +272,8 @@ namespace TalroVia.MoteurJeu
             sousTerritoireDefenseur.Armee.Clear();
             sousTerritoireAttaquant.deplacerSoldats(sousTerritoireDefenseur, NbAttaquants);
             ClassDonneesGlobales.zoneOverlayMessage.PopText("Vous avez conquis le " + ClassDonneesGlobales.plateauCourant.AliasSousTerritoire);
-            ClassEtatPartie.victoireDefaite();
+            if (ClassEtatPartie.victoireDefaite())
+                ClassEtatPartie.terminerPartie(sousTerritoireAttaquant.Proprietaire);
         }
 
         /// <summary>
