@@ -173,6 +173,9 @@ namespace TalroVia.MoteurJeu
                         if (sousTerritoireAttaquant.Armee.Count > 1)
                         {
                             ClassDonneesGlobales.zoneContextuelle = ClassDonneesGlobales.zoneLancementDes;
+                            // A signal left by an earlier roll or by "Terminer attaque" is cleared,
+                            // so the result waits for this roll.
+                            ClassDonneesGlobales.des.deBleu1.finRoulement.Reset();
                             ClassDonneesGlobales.des.lancerLesDes();
 
                             // The result waits on the dice in a separate thread. Clicks are
