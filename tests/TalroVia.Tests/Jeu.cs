@@ -109,13 +109,23 @@ namespace TalroVia.Tests
         }
 
         /// <summary>
-        /// Rend la main aux humains et attend la fin du fil du joueur machine.
+        /// Attend la fin du fil du joueur machine, changement de phase compris.
+        /// </summary>
+        public static void AttendreFinIA()
+        {
+            Assert.True(Attendre(() => ClassMoteurIA.threadmoteurIA == null || !ClassMoteurIA.threadmoteurIA.IsAlive, 120000));
+        }
+
+        /// <summary>
+        /// Rend la main aux humains et attend la fin du fil du joueur machine ; un changement de
+        /// phase en cours a le temps de finir.
         /// </summary>
         public static void FinirIA()
         {
             foreach (ClassJoueur j in ClassJoueur.listeJoueurs)
                 j.estHumain = true;
-            Assert.True(Attendre(() => ClassMoteurIA.threadmoteurIA == null || !ClassMoteurIA.threadmoteurIA.IsAlive, 120000));
+            Thread.Sleep(200);
+            AttendreFinIA();
         }
 
         /// <summary>

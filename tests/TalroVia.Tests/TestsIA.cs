@@ -23,7 +23,8 @@ namespace TalroVia.Tests
             jeu.NouvellePartie(true, false);
             ClassJoueur humain = ClassJoueur.listeJoueurs[0], machine = ClassJoueur.listeJoueurs[1];
             jeu.PlacerTout();
-            Assert.True(Jeu.Attendre(() => ClassEtatPartie.phase == 0, 20000));
+            Jeu.AttendreFinIA();
+            Assert.Equal(0, ClassEtatPartie.phase);
             Assert.Equal(ClassEtatPartie.calculerRenforts(humain), ClassEtatPartie.renforts);
             Assert.Equal(machine.nbTerritoires + 15, ArmeesDe(machine));
 
@@ -71,7 +72,8 @@ namespace TalroVia.Tests
             jeu.NouvellePartie(true, false);
             ClassJoueur humain = ClassJoueur.listeJoueurs[0], machine = ClassJoueur.listeJoueurs[1];
             jeu.PlacerTout();
-            Assert.True(Jeu.Attendre(() => ClassEtatPartie.phase == 0, 20000));
+            Jeu.AttendreFinIA();
+            Assert.Equal(0, ClassEtatPartie.phase);
             string[] siens = { "Vénézuela", "Brésil", "Pérou", "Argentine", "Afrique du Nord", "Amérique centrale" };
             foreach (ClassSousTerritoire st in ClassDonneesGlobales.plateauCourant.listeSousTerritoires())
                 Jeu.Armees(st, siens.Contains(st.Nom) ? machine : humain, siens.Contains(st.Nom) ? 1 : 50);

@@ -43,7 +43,8 @@ namespace TalroVia.Tests
         {
             jeu.NouvellePartie(true, false);
             jeu.PlacerTout();
-            Assert.True(Jeu.Attendre(() => ClassEtatPartie.phase == 0, 20000));
+            Jeu.AttendreFinIA();
+            Assert.Equal(0, ClassEtatPartie.phase);
             jeu.PlacerTout();
             ClassJoueur j1 = ClassJoueur.listeJoueurs[0], j2 = ClassJoueur.listeJoueurs[1];
             Jeu.Armees(Jeu.Pays("Alaska"), j1, 7);
