@@ -51,6 +51,7 @@ namespace TalroVia.AffichageJeu
                 if (Nom != null)
                     spriteBatch.DrawString(ClassDonneesGlobales.SpriteTxt, Nom, new Vector2(position.X+30, position.Y+58), ClassJoueur.listeJoueurs[index].cCouleur);
                 spriteBatch.End();
+                Type.active = ClassJoueur.listeJoueurs[index].estHumain;
                 base.Draw(spriteBatch);
             }
         }
@@ -90,8 +91,8 @@ namespace TalroVia.AffichageJeu
         }
         #region Boutons
         /// <summary>
-        /// Flips the human flag of the player and the button's visual state together, so they
-        /// cannot drift apart.
+        /// Flips the human flag of the player and the button's visual state together; Draw sets
+        /// the button again from the row's player, whose index may have shifted.
         /// </summary>
         void Type_Clicked(object sender, EventArgs e)
         {

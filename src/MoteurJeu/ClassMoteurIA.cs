@@ -146,13 +146,11 @@ namespace TalroVia.MoteurJeu
                     stListRegroupement = ClassIntelligenceArtificielle.meilleur_regroupement();
                     bool peutPasFaire = false;
 
-                    do
+                    // One pass over the group, so the phase always ends.
                     {
                         
                         foreach (ClassSousTerritoire stl in stListRegroupement)
                         {
-                            // peutPasFaire reflects only the last territory in the list when the
-                            // loop condition is checked.
                             peutPasFaire = true;
                             
                             for (int i= 0; i < stl.Voisins.Count; i++)
@@ -167,16 +165,17 @@ namespace TalroVia.MoteurJeu
                             {
                                 foreach (ClassSousTerritoire stv in stl.Voisins)/*for each voisin*/ //Attention aux a-coups : on déplace plus de troop d'un coup
                                 {
-                                    // Moves all but 2 armies to each friendly or enemy neighbour
-                                    // in turn, so the first neighbour takes most of them.
-                                    stl.deplacerSoldats(stv, stl.nbArmees-2);
+                                    // Moves all but 2 armies to each friendly neighbour in turn,
+                                    // so the first friendly neighbour takes most of them.
+                                    if (stv.Proprietaire == ClassEtatPartie.joueurCourant())
+                                        stl.deplacerSoldats(stv, stl.nbArmees-2);
                                     
                                 }
 
                             }
 
                         }
-                    } while (!peutPasFaire);//while il peut encore deplacer des troops
+                    }
                     Thread.Sleep(6000);
                     ClassEtatPartie.terminerPhase();
                     break;

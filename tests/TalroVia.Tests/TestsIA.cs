@@ -86,6 +86,28 @@ namespace TalroVia.Tests
         }
 
         [Fact]
+        public void LeJoueurMachineNeDeplaceQueVersSesPaysEtFinitSonMouvement()
+        {
+            jeu.NouvellePartie(true, false);
+            ClassJoueur humain = ClassJoueur.listeJoueurs[0], machine = ClassJoueur.listeJoueurs[1];
+            jeu.PlacerTout();
+            Jeu.AttendreFinIA();
+            // Vénézuela et Brésil sont chacun le premier voisin de l'autre ; tous leurs voisins
+            // ennemis tiennent 50 armées, donc la machine n'attaque pas.
+            string[] siens = { "Vénézuela", "Brésil" };
+            foreach (ClassSousTerritoire st in ClassDonneesGlobales.plateauCourant.listeSousTerritoires())
+                Jeu.Armees(st, siens.Contains(st.Nom) ? machine : humain, siens.Contains(st.Nom) ? 6 : 50);
+            jeu.PlacerTout();
+            Dictionary<string, int> armeesHumain = ClassDonneesGlobales.plateauCourant.listeSousTerritoires().Where(st => st.Proprietaire == humain).ToDictionary(st => st.Nom, st => st.nbArmees);
+            jeu.Cliquer(775, 555);
+            jeu.Cliquer(775, 555);
+            Assert.True(Jeu.Attendre(() => ClassEtatPartie.indexJoueurCourant == 0, 30000));
+            Assert.Equal(6 + 6 + 3, ArmeesDe(machine));
+            Assert.All(armeesHumain, p => Assert.Equal(p.Value, Jeu.Pays(p.Key).nbArmees));
+            Jeu.FinirIA();
+        }
+
+        [Fact]
         public void UnePartieDeDeuxMachinesAvanceSeule()
         {
             jeu.NouvellePartie(false, false);

@@ -60,6 +60,14 @@ namespace TalroVia.Tests
             jeu.Cliquer(510, 202);
             Assert.True(J(1).estHumain);
 
+            // La ligne 1 montre, après « - » sur elle, le joueur machine de la ligne 2.
+            jeu.Cliquer(600, 145);
+            jeu.Cliquer(510, 202);
+            jeu.Cliquer(600, 180);
+            Assert.False(J(0).estHumain);
+            jeu.Executer(() => jeu.Partie.RunOneFrame());
+            Assert.False(z.lignesNouveauJeu[0].listeBoutons[0].active);
+
             jeu.Cliquer(640, 119);
             Assert.False(z.Visible);
         }
@@ -309,7 +317,10 @@ namespace TalroVia.Tests
         {
             string[] fichiers = Directory.GetFiles(Directory.GetCurrentDirectory(), "Plateau*.xml");
             Assert.NotEmpty(fichiers);
-            ClassPlateau p = ClassDonneesGlobales.plateauCourant.chargementPlateau(fichiers[0]);
+            // Lu sans chargementPlateau, qui donnerait les pays du fichier aux joueurs de la partie.
+            ClassPlateau p;
+            using (FileStream f = File.OpenRead(fichiers[0]))
+                p = (ClassPlateau)new System.Xml.Serialization.XmlSerializer(typeof(ClassPlateau)).Deserialize(f);
             Assert.Equal(42, p.listeSousTerritoires().Count);
         }
     }
