@@ -33,6 +33,13 @@ namespace TalroVia.Tests
                 Partie = new GameRisk();
                 Partie.RunOneFrame();
             });
+            // Le logo reste deux secondes de jeu, et une image n'avance le temps que d'une
+            // demi-seconde au plus : ensuite chaque image dessine les zones.
+            for (int i = 0; i < 5; i++)
+            {
+                Thread.Sleep(500);
+                Executer(() => Partie.RunOneFrame());
+            }
         }
 
         public void Executer(Action action)
