@@ -23,16 +23,18 @@ namespace TalroVia.MoteurJeu
         {
             // The search is capped at 20 steps, and only armies of countries not owned by the
             // source's owner count toward the cost.
-            return distanceParArmeeTraverseeH(terSource, terDestination, terSource.Proprietaire, 20);
+            return distanceParArmeeTraverseeH(terSource, terDestination, terSource.Proprietaire, 20, new Dictionary<(ClassSousTerritoire, int), int>());
         }
 
         /// <summary>
-        /// Depth-first over every neighbour with no visited set, so the work grows with the
-        /// branching factor raised to profMax; 1000 stands for unreachable.
+        /// Depth-first over every neighbour; each country and depth left is worked out once and
+        /// kept in dejaCalcules, so the work stays small. 1000 stands for unreachable.
         /// </summary>
-        private static int distanceParArmeeTraverseeH(ClassSousTerritoire terSource, ClassSousTerritoire terDestination, ClassJoueur joueur, int profMax)
+        private static int distanceParArmeeTraverseeH(ClassSousTerritoire terSource, ClassSousTerritoire terDestination, ClassJoueur joueur, int profMax, Dictionary<(ClassSousTerritoire, int), int> dejaCalcules)
         {
             int retour = 0;
+            if (dejaCalcules.TryGetValue((terSource, profMax), out retour))
+                return retour;
             if (terSource != terDestination)
             {
                 if (profMax > 0)
@@ -42,13 +44,14 @@ namespace TalroVia.MoteurJeu
                     {
                         // Each step adds the armies of the country entered; a country owned by
                         // joueur costs 0, so a path through one's own land is free.
-                        retour = Math.Min(retour, distanceParArmeeTraverseeH(voisin, terDestination, joueur, profMax - 1) + valuationArmeeTraverse(voisin, joueur));
+                        retour = Math.Min(retour, distanceParArmeeTraverseeH(voisin, terDestination, joueur, profMax - 1, dejaCalcules) + valuationArmeeTraverse(voisin, joueur));
                     }
                 }
                 else
                     retour = 1000;//si on n'a plus de profondeur, on valorise le "pas du tout"
             }
 
+            dejaCalcules[(terSource, profMax)] = retour;
             return retour;
         }
 
@@ -201,13 +204,12 @@ namespace TalroVia.MoteurJeu
                     //on l'ajoute aussi a la construction de la liste
                     if (premierlstretour.Count > deuxiemmelstretour.Count)
                     {
-                        // Neighbours here are not limited to this continent, unlike the other
-                        // branch, so this group may contain countries outside it.
+                        // Neighbours are limited to this continent, as in the other branch.
                         deuxiemmelstretour = new List<ClassSousTerritoire>();
                         deuxiemmelstretour.Add(st);
                         foreach (ClassSousTerritoire pays in st.Voisins)
                         {
-                            if (pays.Proprietaire == ClassEtatPartie.joueurCourant() && !(premierlstretour.Contains(pays)))
+                            if (pays.Proprietaire == ClassEtatPartie.joueurCourant() && !(premierlstretour.Contains(pays)) && territoireaevaluer.ListeSousTerritoire.Contains(pays))
                             {
                                 deuxiemmelstretour.Add(pays);
                             }
@@ -260,11 +262,11 @@ namespace TalroVia.MoteurJeu
                 lstaevaluer[i].coefIA = 1 - ((float)nb_pays_non_lie / lstaevaluer[i].Voisins.Count);
                 poids_total += lstaevaluer[i].coefIA;
             }
-            // If every weight is 0, poids_total is 0 and the division gives NaN; an empty list
-            // leaves everything unchanged.
+            // If every weight is 0, poids_total is 0 and each country gets an equal share instead;
+            // an empty list leaves everything unchanged.
             for (int i = 0; i < taille_lstevaluer; i++)
             {
-                lstaevaluer[i].coefIA = lstaevaluer[i].coefIA / poids_total;
+                lstaevaluer[i].coefIA = poids_total == 0 ? 1f / taille_lstevaluer : lstaevaluer[i].coefIA / poids_total;
             }
         }
 

@@ -559,7 +559,7 @@ namespace TalroVia.Plateaux
                 ameriqueSud.ListeSousTerritoire[2],
                 ameriqueSud.ListeSousTerritoire[3]));
             ameriqueSud.Nom = "Amérique du Sud";
-            ameriqueSud.ValeurRenforts = 3;
+            ameriqueSud.ValeurRenforts = 2;
 
             // There are 13 borders between continents, all using the indexes above:
             // Islande-Groenland, Ukraine-Oural, Ukraine-Afghanistan, Ukraine-Moyen-Orient, Europe

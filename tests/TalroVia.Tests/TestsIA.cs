@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using TalroVia.DonneesPlateau;
 using TalroVia.MoteurJeu;
 using Xunit;
@@ -81,7 +82,16 @@ namespace TalroVia.Tests
             jeu.Cliquer(775, 555);
             jeu.Cliquer(775, 555);
             Assert.True(Jeu.Attendre(() => ClassEtatPartie.indexJoueurCourant == 0, 30000));
-            Assert.Equal(6 + 5, ArmeesDe(machine));
+            Assert.Equal(6 + 4, ArmeesDe(machine));
+
+            // Un pays seul, dont tous les voisins sont ennemis et du même continent, pèse 0.
+            foreach (ClassSousTerritoire st in ClassDonneesGlobales.plateauCourant.listeSousTerritoires())
+                Jeu.Armees(st, st.Nom == "Argentine" ? machine : humain, st.Nom == "Argentine" ? 1 : 50);
+            jeu.PlacerTout();
+            jeu.Cliquer(775, 555);
+            jeu.Cliquer(775, 555);
+            Assert.True(Jeu.Attendre(() => ClassEtatPartie.indexJoueurCourant == 0, 30000));
+            Assert.Equal(1 + 3, ArmeesDe(machine));
             Jeu.FinirIA();
         }
 
@@ -97,6 +107,9 @@ namespace TalroVia.Tests
             string[] siens = { "Vénézuela", "Brésil" };
             foreach (ClassSousTerritoire st in ClassDonneesGlobales.plateauCourant.listeSousTerritoires())
                 Jeu.Armees(st, siens.Contains(st.Nom) ? machine : humain, siens.Contains(st.Nom) ? 6 : 50);
+            Task<int> distance = Task.Run(() => ClassIntelligenceArtificielle.distanceParArmeeTraversee(Jeu.Pays("Vénézuela"), Jeu.Pays("Alaska")));
+            Assert.True(distance.Wait(10000));
+            Assert.Equal(4 * 50, distance.Result);
             jeu.PlacerTout();
             Dictionary<string, int> armeesHumain = ClassDonneesGlobales.plateauCourant.listeSousTerritoires().Where(st => st.Proprietaire == humain).ToDictionary(st => st.Nom, st => st.nbArmees);
             jeu.Cliquer(775, 555);

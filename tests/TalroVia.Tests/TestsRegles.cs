@@ -27,8 +27,8 @@ namespace TalroVia.Tests
             ClassJoueur j1 = ClassJoueur.listeJoueurs[0], j2 = ClassJoueur.listeJoueurs[1];
             Proprietaires(j1, j2, "Indonésie", "Nouvelle-Guinée", "Australie occidentale", "Australie orientale",
                 "Vénézuela", "Brésil", "Pérou", "Argentine", "Egypte");
-            // 9 / 3 + Océanie 2 + Amérique du Sud 3 ; 33 / 3 + Europe 5 + Asie 7 + Amérique du Nord 5
-            Assert.Equal(8, ClassEtatPartie.calculerRenforts(j1));
+            // 9 / 3 + Océanie 2 + Amérique du Sud 2 ; 33 / 3 + Europe 5 + Asie 7 + Amérique du Nord 5
+            Assert.Equal(7, ClassEtatPartie.calculerRenforts(j1));
             Assert.Equal(28, ClassEtatPartie.calculerRenforts(j2));
             Proprietaires(j1, j2, "Egypte");
             Assert.Equal(3, ClassEtatPartie.calculerRenforts(j1));
