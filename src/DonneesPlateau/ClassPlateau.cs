@@ -167,9 +167,14 @@ namespace TalroVia.DonneesPlateau
             //je passe en param le chemin du fichier
             XmlTextReader reader = new XmlTextReader(filename);
             reader.XmlResolver = null;
-            ClassPlateau myObj = chargementPlateau(reader);
-            reader.Close();
-            return myObj;
+            try
+            {
+                return chargementPlateau(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
 
         /// <summary>

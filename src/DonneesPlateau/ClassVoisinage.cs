@@ -46,9 +46,12 @@ namespace TalroVia.DonneesPlateau
                 return false;
         }
 
+        /// <summary>
+        /// Built from both ends by reference and in either order, like Equals.
+        /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(voisin1) ^ System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(voisin2);
         }
 
     }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using TalroVia.DonneesPlateau;
 using TalroVia.MoteurJeu;
@@ -18,6 +19,8 @@ namespace TalroVia.Tests
             Assert.Equal(6, p.ListeTerritoires.Count);
             Assert.Equal(42, p.listeSousTerritoires().Count);
             Assert.Equal(82, p.Voisinages.Length);
+            // Une frontière et sa retournée sont égales, donc un seul élément d'un ensemble.
+            Assert.Equal(82, new HashSet<ClassVoisinage>(p.Voisinages.Concat(p.Voisinages.Select(v => new ClassVoisinage(v.voisin2, v.voisin1)))).Count);
         }
 
         [Fact]
