@@ -70,6 +70,7 @@ namespace TalroVia.AffichageJeu
         /// </summary>
         internal override void initialiser(ContentManager content)
         {
+            base.initialiser(content);
              spriteSoldat = content.Load<Texture2D>("Sprites/Soldats/soldat");
              spriteCavalier = content.Load<Texture2D>("Sprites/Soldats/cavalier");
              spriteCanon =content.Load<Texture2D>("Sprites/Soldats/canon");

@@ -62,6 +62,7 @@ namespace TalroVia.AffichageJeu
 
         internal override void initialiser(Microsoft.Xna.Framework.Content.ContentManager content)
         {
+            base.initialiser(content);
             spritePlus = content.Load<Texture2D>("Sprites/PopupMenu/NouveauJeu/SpritePlus");
             spriteMoins = content.Load<Texture2D>("Sprites/PopupMenu/NouveauJeu/SpriteMoins");
             spriteValider = content.Load<Texture2D>("Sprites/PopupMenu/NouveauJeu/SpriteValider");

@@ -56,6 +56,7 @@ namespace TalroVia.AffichageJeu
 
         internal override void initialiser(Microsoft.Xna.Framework.Content.ContentManager content)
         {
+            base.initialiser(content);
            spriteRetourSelectionAttaquant = content.Load<Texture2D>("Sprites/SpriteTerminerAttaquer");
             
            retourSelectionAttaquant = new ClassBouton(spriteRetourSelectionAttaquant);

@@ -39,13 +39,14 @@ namespace TalroVia.AffichageJeu
         }
 
         /// <summary>
-        /// In mission mode this needs a current player with a mission, otherwise drawing fails.
+        /// In mission mode the current player needs a mission, otherwise drawing fails; with no
+        /// current player the world-conquest text is shown.
         /// </summary>
         string stringMission
         {
             get
             {
-                if (ClassEtatPartie.modeMissions)
+                if (ClassEtatPartie.modeMissions && ClassEtatPartie.joueurCourant() != null)
                     return ClassEtatPartie.joueurCourant().mission.stringObjectif();
                 else
                     return "Conquete du Monde";
@@ -60,7 +61,7 @@ namespace TalroVia.AffichageJeu
         {
             get
             {
-                if (ClassEtatPartie.modeMissions)
+                if (ClassEtatPartie.modeMissions && ClassEtatPartie.joueurCourant() != null)
                     return 60;
                 else
                     return 190;

@@ -110,6 +110,7 @@ namespace TalroVia.AffichageJeu
 
         internal override void initialiser(ContentManager content)
         {
+            base.initialiser(content);
             //bouton d'action
             spriteLancerAttaque = content.Load<Texture2D>("Sprites/SpriteAttaquer");
             boutonLancerAttaque = new ClassBouton(spriteLancerAttaque);

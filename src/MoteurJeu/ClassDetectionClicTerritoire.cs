@@ -256,8 +256,8 @@ namespace TalroVia.MoteurJeu
 
         /// <summary>
         /// Overwrites each land pixel of t2dMap in place with its owner's colour and returns that
-        /// same texture. A recoloured pixel no longer matches a key colour, so later calls only
-        /// touch pixels still holding one.
+        /// same texture. The key colours are read from the unchanged detection map, so a later
+        /// call shows the new owners.
         /// </summary>
         public static Texture2D mapRecoloree(ClassPlateau p)
         {
@@ -267,7 +267,7 @@ namespace TalroVia.MoteurJeu
             for (int iX = 0; iX < t2dMap.Width; iX ++)
             { for (int iY = 0; iY < t2dMap.Height; iY ++)
                 {
-                     t2dMap.GetData(0, new Rectangle(iX, iY, 1, 1), tData, 0, 1);
+                     t2dColorKey.GetData(0, new Rectangle(iX, iY, 1, 1), tData, 0, 1);
 
                      string country = countryOfInt(tData[0]);
 
@@ -303,16 +303,16 @@ namespace TalroVia.MoteurJeu
         /// </summary>
         public static Texture2D calquePays(ClassSousTerritoire st)
         {
-            // t2d points to the same texture as t2dMap, so the mask overwrites the shared map
-            // rather than a copy.
-            Texture2D t2d = t2dMap;
+            // The mask is a new texture of the map's size; the key colours are read from the
+            // unchanged detection map, so the shared display map is left as it is.
+            Texture2D t2d = new Texture2D(t2dMap.GraphicsDevice, t2dMap.Width, t2dMap.Height);
             uint uPays = intOfStringCountry(st.Nom);
             var tu = new uint[1];
             for (int iX = 0; iX < t2dMap.Width; iX++)
             {
                 for (int iY = 0; iY < t2dMap.Height; iY++)
                 {
-                    t2dMap.GetData(0, new Rectangle(iX, iY, 1, 1), tu, 0, 1);
+                    t2dColorKey.GetData(0, new Rectangle(iX, iY, 1, 1), tu, 0, 1);
                     if (tu[0] == uPays)
                     {
                         tu[0] = c_nouv_guinee;

@@ -70,6 +70,21 @@ namespace TalroVia.Tests
 
             jeu.Cliquer(640, 119);
             Assert.False(z.Visible);
+
+            // En mode missions, l'écran se dessine encore quand le panneau enlève le joueur courant.
+            jeu.NouvellePartie(true, true, true);
+            jeu.PlacerTout();
+            jeu.Cliquer(775, 555);
+            jeu.PlacerTout();
+            jeu.Cliquer(775, 555);
+            ClassEtatPartie.modeMissions = true;
+            jeu.Cliquer(730, 520);
+            jeu.Cliquer(400, 135);
+            jeu.Cliquer(600, 180);
+            Assert.Null(ClassEtatPartie.joueurCourant());
+            jeu.Executer(() => jeu.Partie.RunOneFrame());
+            ClassEtatPartie.modeMissions = false;
+            jeu.Cliquer(640, 119);
         }
 
         [Fact]
