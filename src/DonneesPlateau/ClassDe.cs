@@ -50,7 +50,7 @@ namespace TalroVia.DonneesPlateau
         /// <summary>
         /// Méthode simulant le roulement du dé en tirant des valeurs apparentes que l'utilisateurs peut voir plusieurs fois par secondes. Passage par des évenements simulant le déplacement du dé
         /// </summary>
-        private void rouler()
+        private void rouler(object valeurLancee)
         {
             // Locking on the instance makes a second Lancer wait for the running animation to end
             // before it starts its own.
@@ -73,8 +73,8 @@ namespace TalroVia.DonneesPlateau
                     Thread.Sleep(250);
                 }
 
-                //remettre la valeur d'affichage finale
-                valeurApparente = valeur;
+                //remettre la valeur d'affichage finale, celle de ce lancer
+                valeurApparente = (int)valeurLancee;
 
                 //signaler un changement de l'affichage
                 valeurApparenteModifiee(this, new EventArgs());
@@ -96,7 +96,7 @@ namespace TalroVia.DonneesPlateau
             // The animation runs on its own thread, so valeurApparenteModifiee handlers are called
             // off the calling thread and must not be null when it fires.
             roulement = new Thread(rouler);
-            roulement.Start();
+            roulement.Start(valeur);
             Console.WriteLine("Dé lancé : valeur resultante ="+valeur.ToString());
             return valeur;
         }

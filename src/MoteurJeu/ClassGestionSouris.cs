@@ -140,7 +140,7 @@ namespace TalroVia.MoteurJeu
 
         private static void fLockMouse(Object timeout)
         {
-            lock (tLockMouse)
+            lock (typeof(ClassGestionSouris))
             {
                 mouseLocked = true;
                 Console.WriteLine("souris verouillee");
