@@ -18,6 +18,27 @@ namespace TalroVia.Tests
             return ClassDonneesGlobales.plateauCourant.listeSousTerritoires().Where(st => st.Proprietaire == j).Sum(st => st.nbArmees);
         }
 
+        /// <summary>
+        /// Donne les pays nommés à la machine avec armeesMachine armées chacun, et tous les autres à
+        /// l'humain avec 50.
+        /// </summary>
+        static void Partager(ClassJoueur machine, int armeesMachine, ClassJoueur humain, params string[] siens)
+        {
+            foreach (ClassSousTerritoire st in ClassDonneesGlobales.plateauCourant.listeSousTerritoires())
+                Jeu.Armees(st, siens.Contains(st.Nom) ? machine : humain, siens.Contains(st.Nom) ? armeesMachine : 50);
+        }
+
+        /// <summary>
+        /// L'humain passe ses phases d'attaque et de mouvement ; la machine joue jusqu'à lui rendre
+        /// la main.
+        /// </summary>
+        void PasserLaMainALaMachine()
+        {
+            jeu.Cliquer(775, 555);
+            jeu.Cliquer(775, 555);
+            Assert.True(Jeu.Attendre(() => ClassEtatPartie.indexJoueurCourant == 0, 30000));
+        }
+
         [Fact]
         public void LeJoueurMachinePlaceAttaqueDeplaceEtPasseLaMain()
         {
@@ -30,9 +51,7 @@ namespace TalroVia.Tests
             Assert.Equal(machine.nbTerritoires + 15, ArmeesDe(machine));
 
             // La machine garde l'Océanie ; une seule cible faible, le Siam, borde l'Indonésie.
-            string[] oceanie = { "Indonésie", "Nouvelle-Guinée", "Australie occidentale", "Australie orientale" };
-            foreach (ClassSousTerritoire st in ClassDonneesGlobales.plateauCourant.listeSousTerritoires())
-                Jeu.Armees(st, oceanie.Contains(st.Nom) ? machine : humain, oceanie.Contains(st.Nom) ? 1 : 50);
+            Partager(machine, 1, humain, "Indonésie", "Nouvelle-Guinée", "Australie occidentale", "Australie orientale");
             Jeu.Armees(Jeu.Pays("Indonésie"), machine, 6);
             Jeu.Armees(Jeu.Pays("Siam"), humain, 1);
             jeu.PlacerTout();
@@ -75,22 +94,15 @@ namespace TalroVia.Tests
             jeu.PlacerTout();
             Jeu.AttendreFinIA();
             Assert.Equal(0, ClassEtatPartie.phase);
-            string[] siens = { "Vénézuela", "Brésil", "Pérou", "Argentine", "Afrique du Nord", "Amérique centrale" };
-            foreach (ClassSousTerritoire st in ClassDonneesGlobales.plateauCourant.listeSousTerritoires())
-                Jeu.Armees(st, siens.Contains(st.Nom) ? machine : humain, siens.Contains(st.Nom) ? 1 : 50);
+            Partager(machine, 1, humain, "Vénézuela", "Brésil", "Pérou", "Argentine", "Afrique du Nord", "Amérique centrale");
             jeu.PlacerTout();
-            jeu.Cliquer(775, 555);
-            jeu.Cliquer(775, 555);
-            Assert.True(Jeu.Attendre(() => ClassEtatPartie.indexJoueurCourant == 0, 30000));
+            PasserLaMainALaMachine();
             Assert.Equal(6 + 4, ArmeesDe(machine));
 
             // Un pays seul, dont tous les voisins sont ennemis et du même continent, pèse 0.
-            foreach (ClassSousTerritoire st in ClassDonneesGlobales.plateauCourant.listeSousTerritoires())
-                Jeu.Armees(st, st.Nom == "Argentine" ? machine : humain, st.Nom == "Argentine" ? 1 : 50);
+            Partager(machine, 1, humain, "Argentine");
             jeu.PlacerTout();
-            jeu.Cliquer(775, 555);
-            jeu.Cliquer(775, 555);
-            Assert.True(Jeu.Attendre(() => ClassEtatPartie.indexJoueurCourant == 0, 30000));
+            PasserLaMainALaMachine();
             Assert.Equal(1 + 3, ArmeesDe(machine));
             Jeu.FinirIA();
         }
@@ -104,17 +116,13 @@ namespace TalroVia.Tests
             Jeu.AttendreFinIA();
             // Vénézuela et Brésil sont chacun le premier voisin de l'autre ; tous leurs voisins
             // ennemis tiennent 50 armées, donc la machine n'attaque pas.
-            string[] siens = { "Vénézuela", "Brésil" };
-            foreach (ClassSousTerritoire st in ClassDonneesGlobales.plateauCourant.listeSousTerritoires())
-                Jeu.Armees(st, siens.Contains(st.Nom) ? machine : humain, siens.Contains(st.Nom) ? 6 : 50);
+            Partager(machine, 6, humain, "Vénézuela", "Brésil");
             Task<int> distance = Task.Run(() => ClassIntelligenceArtificielle.distanceParArmeeTraversee(Jeu.Pays("Vénézuela"), Jeu.Pays("Alaska")));
             Assert.True(distance.Wait(10000));
             Assert.Equal(4 * 50, distance.Result);
             jeu.PlacerTout();
             Dictionary<string, int> armeesHumain = ClassDonneesGlobales.plateauCourant.listeSousTerritoires().Where(st => st.Proprietaire == humain).ToDictionary(st => st.Nom, st => st.nbArmees);
-            jeu.Cliquer(775, 555);
-            jeu.Cliquer(775, 555);
-            Assert.True(Jeu.Attendre(() => ClassEtatPartie.indexJoueurCourant == 0, 30000));
+            PasserLaMainALaMachine();
             Assert.Equal(6 + 6 + 3, ArmeesDe(machine));
             Assert.All(armeesHumain, p => Assert.Equal(p.Value, Jeu.Pays(p.Key).nbArmees));
             Jeu.FinirIA();
