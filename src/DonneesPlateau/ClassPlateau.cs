@@ -185,19 +185,19 @@ namespace TalroVia.DonneesPlateau
         public ClassPlateau chargementPlateau(XmlReader reader)
         {
             XmlSerializer xmlUnSerialiser = new XmlSerializer(typeof(ClassPlateau));
-            ClassPlateau myObj = (ClassPlateau)xmlUnSerialiser.Deserialize(reader);
+            ClassPlateau plateau = (ClassPlateau)xmlUnSerialiser.Deserialize(reader);
             foreach (ClassJoueur j in ClassJoueur.listeJoueurs)
             {
                 j.nbTerritoires = 0;
             }
-            foreach (ClassSousTerritoire st in myObj.listeSousTerritoires())
+            foreach (ClassSousTerritoire st in plateau.listeSousTerritoires())
             {
                 if (st.Proprietaire != null)
                 {
                     st.Proprietaire = ClassJoueur.listeJoueurs.Find(j => j.Nom == st.Proprietaire.Nom) ?? st.Proprietaire;
                 }
             }
-            return myObj;
+            return plateau;
         }
 
         /// <summary>
@@ -256,10 +256,10 @@ namespace TalroVia.DonneesPlateau
         /// </summary>
         internal void viderSoldats()
         {
-            foreach (ClassSousTerritoire sousTerritoite in listeSousTerritoires())
+            foreach (ClassSousTerritoire sousTerritoire in listeSousTerritoires())
             {
-                while (sousTerritoite.nbArmees != 0)
-                    sousTerritoite.enleverSoldat();
+                while (sousTerritoire.nbArmees != 0)
+                    sousTerritoire.enleverSoldat();
             }           
         }
     }

@@ -31,15 +31,14 @@ namespace TalroVia.MoteurJeu
 
         public static int renforts;
         /// <summary>
-        /// Les numéros de phase ci-dessus, nommés pour le moteur IA ; COMBAT_DE_RUE est le
-        /// placement initial.
+        /// Les numéros de phase ci-dessus, nommés pour le moteur IA.
         /// </summary>
         public static class PHASES
         {
             public const int RENFORTS = 0;
             public const int ATTAQUE = 1;
             public const int MANOEUVRES = 2;
-            public const int COMBAT_DE_RUE = 3;
+            public const int PLACEMENT_INITIAL = 3;
         }
         /// <summary>
         /// When true, victoireDefaite checks the current player's mission instead of the
@@ -106,16 +105,16 @@ namespace TalroVia.MoteurJeu
                 switch (phase)
                 {
                     case 0:
-                        TalroVia.AffichageJeu.ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent);
+                        TalroVia.AffichageJeu.ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireRenforts);
                         break;
                     case 1:
-                        TalroVia.AffichageJeu.ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent2);
+                        TalroVia.AffichageJeu.ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireAttaque);
                         break;
                     case 2:
-                        ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent3);
+                        ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireDeplacement);
                         break;
                     case 3:
-                        ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent);
+                        ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireRenforts);
                         break;
                     case 4:
                         break;
@@ -130,7 +129,7 @@ namespace TalroVia.MoteurJeu
             // Set after initialiserPhaseRenforts, because each player places 15 starting troops in
             // phase 3.
             renforts = 15;
-            ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent);
+            ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireRenforts);
             ClassDonneesGlobales.zoneOverlayMessage.PopText("Tour du joueur " + (indexJoueurCourant + 1));
             // Set before the computer thread starts, so the AI sees a running game.
             partieEnCours = true;
@@ -147,25 +146,25 @@ namespace TalroVia.MoteurJeu
         /// </summary>
         public static void reprendrePartie()
         {
-            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent);
-            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent2);
-            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent3);
+            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireRenforts);
+            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireAttaque);
+            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireDeplacement);
             initialiserPhaseRenforts();
             switch (phase)
             {
                 case 1:
                     ClassPhaseAttaque.initialisePhaseAttaque();
                     ClassDonneesGlobales.zoneContextuelle = ClassDonneesGlobales.zoneSelectionAttaquant;
-                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent2);
+                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireAttaque);
                     break;
                 case 2:
                     ClassDonneesGlobales.zoneContextuelle = ClassDonneesGlobales.zoneDeplacement;
-                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent3);
+                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireDeplacement);
                     break;
                 case 4:
                     break;
                 default:
-                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent);
+                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireRenforts);
                     break;
             }
             partieEnCours = true;
@@ -207,8 +206,8 @@ namespace TalroVia.MoteurJeu
                             ClassMoteurIA.threadmoteurIA = new System.Threading.Thread(ClassMoteurIA.JoueurMachine);
                             ClassMoteurIA.threadmoteurIA.Start();
                         }
-                        TalroVia.AffichageJeu.ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent);
-                        ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent2);
+                        TalroVia.AffichageJeu.ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireRenforts);
+                        ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireAttaque);
                     }
                     break;
                 case 1: // cas attaque ..
@@ -221,8 +220,8 @@ namespace TalroVia.MoteurJeu
                         ClassMoteurIA.threadmoteurIA = new System.Threading.Thread(ClassMoteurIA.JoueurMachine);
                         ClassMoteurIA.threadmoteurIA.Start();
                     }
-                    ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent2);
-                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent3);
+                    ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireAttaque);
+                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireDeplacement);
 
 
 
@@ -238,8 +237,8 @@ namespace TalroVia.MoteurJeu
                         ClassMoteurIA.threadmoteurIA.Start();
                     }
 
-                    ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent3);
-                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent);
+                    ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireDeplacement);
+                    ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireRenforts);
                     break;
                 // Players take turns in phase 3 until the last index has placed troops; then play
                 // wraps to player 0 and normal reinforcements begin. The handler stays the same,
@@ -300,7 +299,7 @@ namespace TalroVia.MoteurJeu
         /// Click handler for phases 0 and 3: clicking the selected sub-territory again deselects
         /// it, and a sub-territory of another player is refused and clears the selection.
         /// </summary>
-        static void ClassZoneJeu_ClicSurSousTerritoireEvent(object sender, EventArgs e)
+        static void ClassZoneJeu_ClicSurSousTerritoireRenforts(object sender, EventArgs e)
         {
             if (sousTerritoireSelectionne == (sender as ClassSousTerritoire))
             {
@@ -322,7 +321,7 @@ namespace TalroVia.MoteurJeu
 
         }
 
-        static void ClassZoneJeu_ClicSurSousTerritoireEvent3(object sender, EventArgs e)
+        static void ClassZoneJeu_ClicSurSousTerritoireDeplacement(object sender, EventArgs e)
         {
 
 
@@ -332,7 +331,7 @@ namespace TalroVia.MoteurJeu
 
         }
 
-        static void ClassZoneJeu_ClicSurSousTerritoireEvent2(object sender, EventArgs e)
+        static void ClassZoneJeu_ClicSurSousTerritoireAttaque(object sender, EventArgs e)
         {
             ClassPhaseAttaque.ClicSousTerritoire(sender as ClassSousTerritoire);
         }
@@ -559,7 +558,7 @@ namespace TalroVia.MoteurJeu
         public static void terminerPartie(ClassJoueur vainqueur)
         {
             phase = 4;
-            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireEvent2);
+            ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireAttaque);
         }
 
     }

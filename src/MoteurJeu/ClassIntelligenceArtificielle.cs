@@ -124,7 +124,7 @@ namespace TalroVia.MoteurJeu
             List<ClassSousTerritoire> lstproposer_amerique_sud = pays_regrouper_par_continent(ClassDonneesGlobales.plateauCourant.ListeTerritoires[1]);
             List<ClassSousTerritoire> lstproposer_amerique_nord = pays_regrouper_par_continent(ClassDonneesGlobales.plateauCourant.ListeTerritoires[2]);
             List<ClassSousTerritoire> lstproposer_Afrique = pays_regrouper_par_continent(ClassDonneesGlobales.plateauCourant.ListeTerritoires[3]);
-            List<ClassSousTerritoire> lstproposer_Europe = pays_regrouper_par_continent(ClassDonneesGlobales.plateauCourant.ListeTerritoires[4]);
+            List<ClassSousTerritoire> lstproposer_Asie = pays_regrouper_par_continent(ClassDonneesGlobales.plateauCourant.ListeTerritoires[4]);
             List<ClassSousTerritoire> lstproposer_australie = pays_regrouper_par_continent(ClassDonneesGlobales.plateauCourant.ListeTerritoires[5]);
             int premieractionevalue = 0;
             int actionretourner = 0;
@@ -145,9 +145,9 @@ namespace TalroVia.MoteurJeu
             if (actionretourner != premieractionevalue)
                 lstmeilleur = lstproposer_Afrique;
             premieractionevalue = actionretourner;
-            actionretourner = compare_regroupement(lstmeilleur, actionretourner, lstproposer_Europe, 4);
+            actionretourner = compare_regroupement(lstmeilleur, actionretourner, lstproposer_Asie, 4);
             if (actionretourner != premieractionevalue)
-                lstmeilleur = lstproposer_Europe;
+                lstmeilleur = lstproposer_Asie;
             premieractionevalue = actionretourner;
             actionretourner = compare_regroupement(lstmeilleur, actionretourner, lstproposer_australie, 5);
             if (actionretourner != premieractionevalue)

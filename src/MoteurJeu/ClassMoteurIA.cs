@@ -180,7 +180,7 @@ namespace TalroVia.MoteurJeu
                     ClassEtatPartie.terminerPhase();
                     break;
                 // Same reinforcement logic as the RENFORTS phase.
-                case ClassEtatPartie.PHASES.COMBAT_DE_RUE:
+                case ClassEtatPartie.PHASES.PLACEMENT_INITIAL:
                     stListRegroupement = ClassIntelligenceArtificielle.meilleur_regroupement();
                     ClassIntelligenceArtificielle.eval_regroupement_pays(stListRegroupement);
                     groupeInterieur = !stListRegroupement.Exists(st => st.Voisins.Exists(v => v.Proprietaire != ClassEtatPartie.joueurCourant()));
