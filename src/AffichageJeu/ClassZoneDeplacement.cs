@@ -33,8 +33,8 @@ namespace TalroVia.AffichageJeu
             spriteBatch.DrawString(ClassDonneesGlobales.SpriteTxt, "Pays Source : ", new Vector2(position.X + 300, position.Y + 6), Color.Red);
             if (ClassEtatPartie.sousTerritoireSelectionne != null)
             {
-                String convertedStrune = Encoding.ASCII.GetString(Encoding.GetEncoding(1251).GetBytes(ClassEtatPartie.sousTerritoireSelectionne.Nom));
-                spriteBatch.DrawString(ClassDonneesGlobales.SpriteTxt, convertedStrune, new Vector2(position.X + 340, position.Y + 24), Color.Red);
+                String nomSource = Encoding.ASCII.GetString(Encoding.GetEncoding(1251).GetBytes(ClassEtatPartie.sousTerritoireSelectionne.Nom));
+                spriteBatch.DrawString(ClassDonneesGlobales.SpriteTxt, nomSource, new Vector2(position.X + 340, position.Y + 24), Color.Red);
             }
             else
             {
@@ -46,12 +46,12 @@ namespace TalroVia.AffichageJeu
             if (ClassEtatPartie.sousTerritoireSelectionneBis != null)
             {
                 
-                String convertedStruneBis = Encoding.ASCII.GetString(Encoding.GetEncoding(1251).GetBytes(ClassEtatPartie.sousTerritoireSelectionneBis.Nom));
-                spriteBatch.DrawString(ClassDonneesGlobales.SpriteTxt, convertedStruneBis, new Vector2(position.X + 340, position.Y + 60), Color.Red);
+                String nomDestination = Encoding.ASCII.GetString(Encoding.GetEncoding(1251).GetBytes(ClassEtatPartie.sousTerritoireSelectionneBis.Nom));
+                spriteBatch.DrawString(ClassDonneesGlobales.SpriteTxt, nomDestination, new Vector2(position.X + 340, position.Y + 60), Color.Red);
                 // The unit count appears only once a destination is chosen, drawn between the
                 // minus and plus buttons.
-                String convertedStruneBisBis = ClassPhaseDeplacement.getUniteesADeplacer().ToString();
-                spriteBatch.DrawString(ClassDonneesGlobales.SpriteTxt, convertedStruneBisBis, new Vector2(position.X + 58, position.Y + 56), Color.Red);
+                String uniteesADeplacer = ClassPhaseDeplacement.getUniteesADeplacer().ToString();
+                spriteBatch.DrawString(ClassDonneesGlobales.SpriteTxt, uniteesADeplacer, new Vector2(position.X + 58, position.Y + 56), Color.Red);
             }
             else
             {

@@ -47,9 +47,9 @@ namespace TalroVia.AffichageJeu
                 spriteBatch.DrawString(ClassDonneesGlobales.SpriteTxt, "Type", new Vector2((position.X) + 337, position.Y + 25), Color.Black);
                 spriteBatch.End();
 
-                foreach (ClassNouveauJeuLigne test in lignesNouveauJeu)//pour afficher chaque ligne
+                foreach (ClassNouveauJeuLigne ligne in lignesNouveauJeu)//pour afficher chaque ligne
                 {
-                    test.Draw(spriteBatch);
+                    ligne.Draw(spriteBatch);
                 }
                 base.Draw(spriteBatch);
             }

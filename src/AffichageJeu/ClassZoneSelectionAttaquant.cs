@@ -119,7 +119,7 @@ namespace TalroVia.AffichageJeu
             boutonLancerAttaque.position = new Vector2(260, 50);
             boutonLancerAttaque.width = 129;
             boutonLancerAttaque.height = 33;
-            boutonLancerAttaque.Clicked += new EventHandler(boutonValider_Clicked);
+            boutonLancerAttaque.Clicked += new EventHandler(boutonLancerAttaque_Clicked);
             AddBouton(boutonLancerAttaque);
 
             //boutons pour le choix du nb d'attaquants
@@ -170,7 +170,7 @@ namespace TalroVia.AffichageJeu
         /// The count must be set before attaque is called, since the attack reads it from the
         /// static field.
         /// </summary>
-        void boutonValider_Clicked(object sender, EventArgs e)
+        void boutonLancerAttaque_Clicked(object sender, EventArgs e)
         {
             ClassPhaseAttaque.NbAttaquants = nbAttaquantsSelectionne;
             ClassPhaseAttaque.attaque();
