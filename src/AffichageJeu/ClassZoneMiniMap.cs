@@ -47,16 +47,16 @@ namespace TalroVia.AffichageJeu
             // Phases 0 and 3 both show the reinforcements icon; phase 4 shows no icon.
             switch (ClassEtatPartie.phase)
             {
-                case 0:
+                case ClassEtatPartie.PHASES.RENFORTS:
                     spriteBatch.Draw(SpriteRenforts, new Rectangle((int)position.X + 5, (int)position.Y + 15, 80, 80), Color.White);
                     break;
-                case 1:
+                case ClassEtatPartie.PHASES.ATTAQUE:
                     spriteBatch.Draw(SpriteCombat, new Rectangle((int)position.X + 5, (int)position.Y + 15, 80, 80), Color.White);
                     break;
-                case 2:
+                case ClassEtatPartie.PHASES.MANOEUVRES:
                     spriteBatch.Draw(SpriteDeplacement, new Rectangle((int)position.X + 5, (int)position.Y + 15, 80, 80), Color.White);
                     break;
-                case 3:
+                case ClassEtatPartie.PHASES.PLACEMENT_INITIAL:
                     spriteBatch.Draw(SpriteRenforts, new Rectangle((int)position.X + 5, (int)position.Y + 15, 80, 80), Color.White);
                     break;
             }

@@ -31,7 +31,7 @@ namespace TalroVia.MoteurJeu
 
         public static int renforts;
         /// <summary>
-        /// Les numéros de phase ci-dessus, nommés pour le moteur IA.
+        /// Les numéros de phase 0 à 3 ci-dessus, nommés ; la partie terminée (4) n'a pas de nom.
         /// </summary>
         public static class PHASES
         {
@@ -78,13 +78,13 @@ namespace TalroVia.MoteurJeu
         {
             switch (phase)
             {
-                case 0:
+                case PHASES.RENFORTS:
                     return "Phase de renforts";
-                case 1:
+                case PHASES.ATTAQUE:
                     return "Phase d'attaque";
-                case 2:
+                case PHASES.MANOEUVRES:
                     return "Phase de mouvement";
-                case 3:
+                case PHASES.PLACEMENT_INITIAL:
                     return "Placement initial";
                 case 4:
                     return "Partie terminée";
@@ -104,16 +104,16 @@ namespace TalroVia.MoteurJeu
             {
                 switch (phase)
                 {
-                    case 0:
+                    case PHASES.RENFORTS:
                         TalroVia.AffichageJeu.ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireRenforts);
                         break;
-                    case 1:
+                    case PHASES.ATTAQUE:
                         TalroVia.AffichageJeu.ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireAttaque);
                         break;
-                    case 2:
+                    case PHASES.MANOEUVRES:
                         ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireDeplacement);
                         break;
-                    case 3:
+                    case PHASES.PLACEMENT_INITIAL:
                         ClassZoneJeu.ClicSurSousTerritoireEvent -= new EventHandler(ClassZoneJeu_ClicSurSousTerritoireRenforts);
                         break;
                     case 4:
@@ -121,7 +121,7 @@ namespace TalroVia.MoteurJeu
                 }
             }
 
-            phase = 3;
+            phase = PHASES.PLACEMENT_INITIAL;
             modeMissions = false;
             indexJoueurCourant = 0;
             repartitionPays();
@@ -152,12 +152,12 @@ namespace TalroVia.MoteurJeu
             initialiserPhaseRenforts();
             switch (phase)
             {
-                case 1:
+                case PHASES.ATTAQUE:
                     ClassPhaseAttaque.initialisePhaseAttaque();
                     ClassDonneesGlobales.zoneContextuelle = ClassDonneesGlobales.zoneSelectionAttaquant;
                     ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireAttaque);
                     break;
-                case 2:
+                case PHASES.MANOEUVRES:
                     ClassDonneesGlobales.zoneContextuelle = ClassDonneesGlobales.zoneDeplacement;
                     ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireDeplacement);
                     break;
@@ -188,7 +188,7 @@ namespace TalroVia.MoteurJeu
             switch (phase)
             {
 
-                case 0: // cas renforts
+                case PHASES.RENFORTS: // cas renforts
 
 
                     // The phase cannot end until every reinforcement has been placed.
@@ -199,7 +199,7 @@ namespace TalroVia.MoteurJeu
                     else
                     {
                         ClassPhaseAttaque.initialisePhaseAttaque();
-                        phase = 1;
+                        phase = PHASES.ATTAQUE;
                         ClassDonneesGlobales.zoneContextuelle = ClassDonneesGlobales.zoneSelectionAttaquant;
                         if (!joueurCourant().estHumain)
                         {
@@ -210,8 +210,8 @@ namespace TalroVia.MoteurJeu
                         ClassZoneJeu.ClicSurSousTerritoireEvent += new EventHandler(ClassZoneJeu_ClicSurSousTerritoireAttaque);
                     }
                     break;
-                case 1: // cas attaque ..
-                    phase = 2;
+                case PHASES.ATTAQUE: // cas attaque ..
+                    phase = PHASES.MANOEUVRES;
                     sousTerritoireSelectionne = null;
                     sousTerritoireSelectionneBis = null;
                     ClassDonneesGlobales.zoneContextuelle = ClassDonneesGlobales.zoneDeplacement;
@@ -226,9 +226,9 @@ namespace TalroVia.MoteurJeu
 
 
                     break;
-                case 2: // cas deplacement ..
+                case PHASES.MANOEUVRES: // cas deplacement ..
                     passerAuJoueurSuivant();
-                    phase = 0;
+                    phase = PHASES.RENFORTS;
                     initialiserPhaseRenforts();
                     renforts = calculerRenforts(joueurCourant());
                     if (!joueurCourant().estHumain)
@@ -243,7 +243,7 @@ namespace TalroVia.MoteurJeu
                 // Players take turns in phase 3 until the last index has placed troops; then play
                 // wraps to player 0 and normal reinforcements begin. The handler stays the same,
                 // so none is swapped.
-                case 3://cas placement initial
+                case PHASES.PLACEMENT_INITIAL://cas placement initial
                     if (renforts != 0)
                     {
                         ClassDonneesGlobales.zoneOverlayMessage.PopText("Vous devez affecter tous les renforts");
@@ -253,14 +253,14 @@ namespace TalroVia.MoteurJeu
                         if (indexJoueurCourant == ClassJoueur.listeJoueurs.Count - 1)
                         {
                             passerAuJoueurSuivant();
-                            phase = 0;
+                            phase = PHASES.RENFORTS;
                             initialiserPhaseRenforts();
                             renforts = calculerRenforts(joueurCourant());
                         }
                         else
                         {
                             passerAuJoueurSuivant();
-                            phase = 3;
+                            phase = PHASES.PLACEMENT_INITIAL;
                             initialiserPhaseRenforts();
                             renforts = 15;
                         }
@@ -383,8 +383,7 @@ namespace TalroVia.MoteurJeu
         /// <returns></returns>
         public static int calculerRenforts(ClassJoueur j)
         {
-            int result = 0;
-            result = ClassDonneesGlobales.plateauCourant.nombreSousTerritoiresPossedes(j) / 3;
+            int result = ClassDonneesGlobales.plateauCourant.nombreSousTerritoiresPossedes(j) / 3;
 
             result += calculerBonus(j);
 
