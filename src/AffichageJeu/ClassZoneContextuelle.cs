@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using TalroVia.MoteurJeu;
-using TalroVia.MoteurJeu;
 
 namespace TalroVia.AffichageJeu
 {

@@ -62,7 +62,7 @@ namespace TalroVia.AffichageJeu
         {
             while (printColor.A != 0 && !abort)
             {
-                printColor.A -= (byte)1;
+                printColor.A -= 1;
                 Thread.Sleep(20);
             }
         }

@@ -35,10 +35,10 @@ namespace TalroVia.DonneesPlateau
         {
             // A subtype never equals a base instance, even when the ends match.
             if (obj.GetType() == this.GetType())
-                if ((object)((ClassVoisinage)obj).voisin1 == (object)voisin1 &&
-                    (object)((ClassVoisinage)obj).voisin2 == (object)voisin2 ||
-                    (object)((ClassVoisinage)obj).voisin1 == (object)voisin2 &&
-                    (object)((ClassVoisinage)obj).voisin2 == (object)voisin1)
+                if (((ClassVoisinage)obj).voisin1 == voisin1 &&
+                    ((ClassVoisinage)obj).voisin2 == voisin2 ||
+                    ((ClassVoisinage)obj).voisin1 == voisin2 &&
+                    ((ClassVoisinage)obj).voisin2 == voisin1)
                     return true;
                 else
                     return false;

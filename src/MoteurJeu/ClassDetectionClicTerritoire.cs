@@ -224,9 +224,7 @@ namespace TalroVia.MoteurJeu
         /// </summary>
         public static ClassSousTerritoire TerritoireEnXY(int x, int y)
         {
-            var stReturn = new ClassSousTerritoire();
             uint uReturn = 0;
-            String country = "";
             var tData = new uint[1];
             // The bounds check is needed because GetData throws when the rectangle lies outside
             // the texture.
@@ -238,11 +236,9 @@ namespace TalroVia.MoteurJeu
                 uReturn = tData[0];
             }
 
-            country = countryOfInt(uReturn);
+            String country = countryOfInt(uReturn);
 
-            stReturn = ClassDonneesGlobales.plateauCourant.rechercheSousTerritoireParNom(country);
-
-            return stReturn;
+            return ClassDonneesGlobales.plateauCourant.rechercheSousTerritoireParNom(country);
         }
 
         /// <summary>

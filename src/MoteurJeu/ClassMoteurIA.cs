@@ -70,7 +70,7 @@ namespace TalroVia.MoteurJeu
 
                 case ClassEtatPartie.PHASES.ATTAQUE:
                     stListRegroupement = ClassIntelligenceArtificielle.meilleur_regroupement();
-                    ClassSousTerritoire attaquant = new ClassSousTerritoire(), defenseur = new ClassSousTerritoire();
+                    ClassSousTerritoire attaquant, defenseur;
                     // Caps the loop at 30 attacks so it cannot run forever.
                     int seuilTour = 30;// Consommateur de temps..seuil pour casser la boucle
 
