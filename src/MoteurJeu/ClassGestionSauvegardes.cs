@@ -44,15 +44,15 @@ namespace TalroVia.MoteurJeu
         {
             SaveFileDialog sfd = ((SaveFileDialog)sender);
             s = sfd.OpenFile();
-            StreamWriter sr = new StreamWriter(s);
-            XmlWriter xw = XmlWriter.Create(sr, new XmlWriterSettings() { Indent = true });
+            StreamWriter sw = new StreamWriter(s);
+            XmlWriter xw = XmlWriter.Create(sw, new XmlWriterSettings() { Indent = true });
             xw.WriteStartElement("Partie");
             new XmlSerializer(typeof(List<ClassJoueur>)).Serialize(xw, ClassJoueur.listeJoueurs);
             ClassEtatPartie.serializer.Serialize(xw, new ClassInstanciedEtatPartie());
             new XmlSerializer(typeof(ClassPlateau)).Serialize(xw, ClassDonneesGlobales.plateauCourant);
             xw.WriteEndElement();
             xw.Close();
-            sr.Close();
+            sw.Close();
         }
 
 
