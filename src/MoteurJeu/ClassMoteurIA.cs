@@ -147,34 +147,31 @@ namespace TalroVia.MoteurJeu
                     bool peutPasFaire = false;
 
                     // One pass over the group, so the phase always ends.
+                    foreach (ClassSousTerritoire stl in stListRegroupement)
                     {
+                        peutPasFaire = true;
                         
-                        foreach (ClassSousTerritoire stl in stListRegroupement)
+                        for (int i= 0; i < stl.Voisins.Count; i++)
                         {
-                            peutPasFaire = true;
-                            
-                            for (int i= 0; i < stl.Voisins.Count; i++)
+                            if (stl.Voisins[i].Proprietaire==ClassEtatPartie.joueurCourant() && stl.nbArmees>2)
                             {
-                                if (stl.Voisins[i].Proprietaire==ClassEtatPartie.joueurCourant() && stl.nbArmees>2)
-                                {
-                                    peutPasFaire = false;
-                                }
+                                peutPasFaire = false;
                             }
-                            
-                            if (!peutPasFaire)
+                        }
+                        
+                        if (!peutPasFaire)
+                        {
+                            foreach (ClassSousTerritoire stv in stl.Voisins)/*for each voisin*/ //Attention aux a-coups : on déplace plus de troop d'un coup
                             {
-                                foreach (ClassSousTerritoire stv in stl.Voisins)/*for each voisin*/ //Attention aux a-coups : on déplace plus de troop d'un coup
-                                {
-                                    // Moves all but 2 armies to each friendly neighbour in turn,
-                                    // so the first friendly neighbour takes most of them.
-                                    if (stv.Proprietaire == ClassEtatPartie.joueurCourant())
-                                        stl.deplacerSoldats(stv, stl.nbArmees-2);
-                                    
-                                }
-
+                                // Moves all but 2 armies to each friendly neighbour in turn,
+                                // so the first friendly neighbour takes most of them.
+                                if (stv.Proprietaire == ClassEtatPartie.joueurCourant())
+                                    stl.deplacerSoldats(stv, stl.nbArmees-2);
+                                
                             }
 
                         }
+
                     }
                     Thread.Sleep(6000);
                     ClassEtatPartie.terminerPhase();
